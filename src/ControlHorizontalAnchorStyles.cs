@@ -1,0 +1,8 @@
+namespace PelmeLix
+{
+    public enum ControlHorizontalAnchorStyles
+    {
+        Left,
+        Right,
+    }
+}

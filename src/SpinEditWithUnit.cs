@@ -1,0 +1,325 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
+using System.Security.Permissions;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.Utils.Drawing;
+using DevExpress.Utils.Text;
+
+using EMUtils;
+using EMLoggerOp;
+using EMTranslation;
+
+using EMParameter.AuxiliaryConfig;
+using DevExpress.XtraEditors.TextEditController;
+
+
+namespace PelmeLix
+{
+    public class SpinEditWithUnit : SpinEdit, IUnitBase
+    {
+        public SpinEditWithUnit()
+            : base()
+        {
+
+            unitBase = new UnitBase(this, false);
+            this.InitializeComponent();
+
+            if (Common.useDisabledStyle)
+            {
+                if (AuxiliaryParaConfig.auxiliaryParaConfig.auxiliaryParameter.bDarkStyle)
+                {
+                    this.Properties.AppearanceDisabled.BackColor = Color.FromArgb(38, 38, 38);
+                }
+                else
+                {
+                    this.Properties.AppearanceDisabled.BackColor = Color.FromArgb(240, 240, 240);
+                }
+               
+            }
+
+            if (Common.bDesignMode)
+                return;
+
+            unitBase.RoundNumChanged += ChangeRoundNum;
+        }
+
+        public UnitBase unitBase { get; set; }
+
+        public bool IsRedState
+        {
+            get
+            {
+                return unitBase.IsRedState;
+            }
+        }
+
+        public UnitType BoxUnitType
+        {
+            get { return unitBase.BoxUnitType; }
+            set
+            {
+                unitBase.BoxUnitType = value;
+            }
+        }
+
+        [Browsable(false)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override decimal Value
+        {
+            get
+            {
+                return base.Value;
+            }
+            set
+            {
+                base.Value = value;
+            }
+        }
+
+        [Browsable(false)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override string Text
+        {
+            get
+            {
+                return base.Text;
+            }
+            set
+            {
+                base.Text = value;
+            }
+        }
+
+        [Browsable(false)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override object EditValue
+        {
+            get
+            {
+                return base.EditValue;
+            }
+            set
+            {
+                base.EditValue = value;
+            }
+        }
+
+        public bool IsInteger
+        {
+            get
+            {
+                return unitBase.IsInteger;
+            }
+            set
+            {
+                this.Properties.Mask.EditMask = string.Format("f{0}", 0);
+                unitBase.IsInteger = value;
+            }
+        }
+
+        [Browsable(true)]
+        [EditorBrowsable(EditorBrowsableState.Always)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        public double Max
+        {
+            get
+            {
+                return unitBase.Max;
+            }
+            set
+            {
+                unitBase.Max = value;
+            }
+        }
+
+        [Browsable(true)]
+        [EditorBrowsable(EditorBrowsableState.Always)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        public double Min
+        {
+            get
+            {
+                return unitBase.Min;
+            }
+            set
+            {
+                unitBase.Min = value;
+            }
+        }
+
+        public double DiffShowRed
+        {
+            get
+            {
+                return unitBase.DiffShowRed;
+            }
+            set
+            {
+                unitBase.DiffShowRed = value;
+            }
+        }
+
+        public bool UseDiffRed
+        {
+            get
+            {
+                return unitBase.UseDiffRed;
+            }
+            set
+            {
+                unitBase.UseDiffRed = value;
+            }
+        }
+
+        public double ValueReal
+        {
+            get
+            {
+                return unitBase.ValueReal;
+            }
+            set
+            {
+                unitBase.ValueReal = value;
+            }
+        }
+
+        public int ForcedRoundNum
+        {
+            get
+            {
+                return unitBase.ForcedRoundNum;
+            }
+            set
+            {
+                unitBase.ForcedRoundNum = value;
+            }
+        }
+
+        public bool NeedRestartCoreAfterSet
+        {
+            get
+            {
+                return unitBase.NeedRestartCoreAfterSet;
+            }
+            set
+            {
+                unitBase.NeedRestartCoreAfterSet = value;
+            }
+        }
+
+        #region 初始化
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.EnabledChanged += new System.EventHandler(this.SpinEditWithUnit_EnabledChanged);
+            this.Enter += new System.EventHandler(this.SpinEditWithUnit_Enter);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.SpinEditWithUnit_KeyPress);
+            this.LostFocus += new System.EventHandler(this.Control_LostFocus);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        #region 转发
+
+        public void ChangeForeColor(Color color)
+        {
+            this.ForeColor = color;
+        }
+
+        public void ChangeFont(Font font)
+        {
+            this.Font = font;
+        }
+
+        public void ChangeText(string text)
+        {
+            this.Text = text;
+        }
+
+        private void ChangeRoundNum(int num)
+        {
+            if (IsInteger)
+            {
+                this.Properties.Mask.EditMask = string.Format("f{0}", 0);
+            }
+            else
+            {
+                this.Properties.Mask.EditMask = string.Format("f{0}", num);
+            }
+
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            unitBase.Text = this.Text;
+            base.OnTextChanged(e);
+        }
+
+        public string ToMinMaxString()
+        {
+            return unitBase.ToMinMaxString();
+        }
+
+        public void SetMinMax(double min, double max)
+        {
+            unitBase.SetMinMax(min, max);
+        }
+
+        public void SetMin(double min)
+        {
+            unitBase.SetMin(min);
+        }
+
+        public void SetMax(double max)
+        {
+            unitBase.SetMax(max);
+        }
+
+        public void LogUnitError(string errMsg)
+        {
+            unitBase.LogUnitError(errMsg);
+        }
+
+        private void SpinEditWithUnit_EnabledChanged(object sender, EventArgs e)
+        {
+            unitBase.UnitBase_EnabledChanged(sender, e, this.Enabled);
+        }
+
+        private void SpinEditWithUnit_Enter(object sender, EventArgs e)
+        {
+            unitBase.UnitBase_Enter(sender, e);
+        }
+
+        public void Control_LostFocus(object sender, EventArgs e)
+        {
+            unitBase.UnitBase_LostFocus(sender, e);
+        }
+
+        private void SpinEditWithUnit_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            unitBase.UnitBase_KeyPress(sender, e, this);
+        }
+
+        public void UpdateValue(string text)
+        {
+            unitBase.UpdateValue(text);
+        }
+
+        #endregion
+
+    }
+}
