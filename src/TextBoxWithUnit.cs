@@ -8,22 +8,15 @@ using System.Security.Permissions;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Drawing;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.Utils.Drawing;
-using DevExpress.Utils.Text;
 
 using EMUtils;
 using EMLoggerOp;
 using EMTranslation;
 
 using EMParameter;
-using EMLanguage;
-using EMParameter.ConstValue;
 using EMParameter.AuxiliaryConfig;
-using DevExpress.XtraEditors.TextEditController;
 
 namespace PelmeLix
 {

@@ -7,7 +7,6 @@
  * RestartCore flag and is logged, and Apply clears that state. Static helpers walk a control tree
  * to apply, reset or unsubscribe every IUnitBase found.
  */
-using DevExpress.Data.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using EMTranslation;

@@ -25,7 +25,7 @@ namespace PelmeLix
 
         public static double WToPercent(double w)
         {
-            int maxLaserPower = Convert.ToInt32(AuxiliaryConfig.auxiliaryParaConfig.auxiliaryParameter.sRatedLaserPower);
+            int maxLaserPower = Convert.ToInt32(EMParameter.AuxiliaryConfig.AuxiliaryParaConfig.auxiliaryParaConfig.auxiliaryParameter.sRatedLaserPower);
             if (maxLaserPower <= 0)
             {
                 EMLoggerOp.EMLogger.LogWarnSystemOperation("最大功率小于等于0,无法写入功率！");
@@ -36,7 +36,7 @@ namespace PelmeLix
 
         public static double PercentToW(double percent)
         {
-            int maxLaserPower = Convert.ToInt32(AuxiliaryConfig.auxiliaryParaConfig.auxiliaryParameter.sRatedLaserPower);
+            int maxLaserPower = Convert.ToInt32(EMParameter.AuxiliaryConfig.AuxiliaryParaConfig.auxiliaryParaConfig.auxiliaryParameter.sRatedLaserPower);
             return maxLaserPower * percent / 100;
         }
 

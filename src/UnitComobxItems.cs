@@ -102,7 +102,7 @@ namespace PelmeLix
                 TextToValue = (text) => Convert.ToDouble(text),
                 ValueToText = (value, roundNum) =>
                 {
-                    int laserPower = Convert.ToInt32(EMParameter.AuxiliaryConfig.auxiliaryParaConfig.auxiliaryParameter.sRatedLaserPower);
+                    int laserPower = Convert.ToInt32(EMParameter.AuxiliaryConfig.AuxiliaryParaConfig.auxiliaryParaConfig.auxiliaryParameter.sRatedLaserPower);
                     if (laserPower <= 0)
                     {
                         EMLoggerOp.EMLogger.LogWarnSystemOperation("最大功率小于等于0,无法写入功率！");
