@@ -62,8 +62,8 @@ namespace PelmeLix
             {
                 tem_value = Math.Round(tem_value);
             }
-            lb_Input.Text = tem_value.ToString();
             _isInteger = isInteger;
+            lb_Input.Text = tem_value.ToString();
             lb_Input.Focus();
         }
         #endregion

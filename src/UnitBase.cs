@@ -396,12 +396,14 @@ namespace PelmeLix
 
         /// <summary>
         /// Reduces the text to its number with UnitSettingXML.GetNumber, which also receives the
-        /// current value's string, then parses the result through TextToValue.
+        /// current value written in the current unit, then parses the result through TextToValue.
         /// </summary>
         public void UpdateValue(string text)
         {
+            // 15, the most digits Math.Round takes, so an empty field keeps the value as it was.
+            int roundNum = 15;
             //只获取字符中的数字
-            TextToValue(UnitSettingXML.GetNumber(text, _valueReal.ToString()));
+            TextToValue(UnitSettingXML.GetNumber(text, UnitComboxTranslation.ValueToTextForUser(BoxUnitType, _valueReal, false, ref roundNum)));
         }
 
         protected override void OnTextChanged(EventArgs e)
