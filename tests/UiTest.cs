@@ -18,7 +18,6 @@ using PelmeLix;
 public abstract class UiTest : IDisposable
 {
     private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-    private static readonly MethodInfo OnKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
 
     protected readonly Form Form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
 
@@ -76,9 +75,17 @@ public abstract class UiTest : IDisposable
         return box.Controls.OfType<TextBox>().Single();
     }
 
+    /// <summary>
+    /// Raises an event of the control as Windows Forms does, e.g. Raise(form, "OnActivated").
+    /// </summary>
+    protected static void Raise(Control control, string handler, EventArgs e = null)
+    {
+        control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e ?? EventArgs.Empty });
+    }
+
     protected static void Press(Form form, char key)
     {
-        OnKeyPress.Invoke(form, new object[] { new KeyPressEventArgs(key) });
+        Raise(form, "OnKeyPress", new KeyPressEventArgs(key));
     }
 
     protected static T Find<T>(Control parent, string name) where T : Control
