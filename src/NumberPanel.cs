@@ -113,21 +113,17 @@ namespace PelmeLix
 
         public void SetPoint(bool bVisable)
         {
-            if (!bVisable)
-                bt_Point.Text = "";
+            bt_Point.Text = bVisable ? "." : "";
         }
         private bool firstNumClick = true;
         /// <summary>
         /// Each activation marks the next digit or point as the start of a new entry. The point
-        /// button is re-enabled only outside integer mode.
+        /// button is enabled outside integer mode and disabled in it.
         /// </summary>
         private void NumberPanel_Activated(object sender, EventArgs e)
         {
             firstNumClick = true;
-            if (!_isInteger)
-            {
-                bt_Point.Enabled = true;
-            }
+            bt_Point.Enabled = !_isInteger;
         }
         private void Input(string value)
         {

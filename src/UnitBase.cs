@@ -248,9 +248,13 @@ namespace PelmeLix
 
         public void InitPreValue()
         {
-            // Makes the current value the baseline for later comparisons and paints the text red.
+            // Makes the current value the baseline for later comparisons; a box not in the red
+            // state shows its unmodified colour.
             PreValue = _valueReal;
-            ForeColor = Color.Red;
+            if (!IsRedState)
+            {
+                ForeColor = Enabled ? ForeColorDefault : DiasbledForeColor;
+            }
         }
 
         public string ToMinMaxString()

@@ -106,7 +106,7 @@ namespace PelmeLix
 
         public static string GetNumber(string str, string defaultStr)
         {
-            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^[+-]?\d*[.]?\d*");
+            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"^[+-]?(\d+[.]?\d*|[.]\d+)");
             System.Text.RegularExpressions.Match m = regex.Match(str);
             if (m == null)
             {

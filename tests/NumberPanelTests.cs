@@ -59,6 +59,10 @@ public class NumberPanelTests : UiTest
         Press(pad, '.');
         Click("bt_2", "bt_OK");
         Assert.Equal("2", handedOn);
+
+        Open(UnitType.CutSpeedXYUnit, 0, 100, "2", false);
+        Open(UnitType.TimeUnit, 0, 1000, "2", true);
+        Assert.False(Find<Button>(pad, "bt_Point").Enabled);
     }
 
     [Fact]
@@ -78,5 +82,10 @@ public class NumberPanelTests : UiTest
         Assert.Equal("0.3", pad.ShowText);
         Click("bt_clear", "bt_0", "bt_9");
         Assert.Equal("9", pad.ShowText);
+
+        pad.SetPoint(false);
+        pad.SetPoint(true);
+        Click("bt_clear", "bt_Point", "bt_5");
+        Assert.Equal("0.5", pad.ShowText);
     }
 }

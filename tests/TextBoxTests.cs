@@ -50,7 +50,7 @@ public class TextBoxTests : UiTest
     }
 
     [Fact]
-    public void CommitClampsKeepsSmallChangesBlackAndRestoresOnBadText()
+    public void CommitClampsKeepsSmallChangesBlackAndKeepsTheValueOnBadText()
     {
         TextBoxWithUnit box = Add(new TextBoxWithUnit { UseNumberPanel = false, BoxUnitType = UnitType.TimeUnit, NeedRestartCoreAfterSet = true });
         box.ValueReal = 100;
@@ -69,8 +69,8 @@ public class TextBoxTests : UiTest
         Assert.Equal(499.5, box.ValueReal);
         Assert.Equal(SystemColors.ControlText, box.ForeColor);
         Type(box, "-\r");
-        Assert.Equal(500, box.ValueReal);
-        Assert.Equal(Color.Red, box.ForeColor);
+        Assert.Equal(499.5, box.ValueReal);
+        Assert.Equal(SystemColors.ControlText, box.ForeColor);
         Assert.False(UnitBase.RestartCore);
         Type(box, "300\r");
         Assert.True(UnitBase.RestartCore);

@@ -100,9 +100,10 @@ public class UnitTests : UiTest
         Assert.Equal(SystemColors.ControlText, inner.ForeColor);
 
         inner.ValueReal = 7;
+        outer.ValueReal = -1;
         UnitBase.SetPreValueForAllUnitControl(Form);
         Assert.Equal(7, inner.unitBase.PreValue);
-        Assert.Equal(Color.Red, inner.ForeColor);
+        Assert.Equal(SystemColors.ControlText, inner.ForeColor);
         Assert.Equal(Color.Red, outer.ForeColor);
 
         outer.ValueReal = 7;
