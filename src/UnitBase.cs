@@ -43,14 +43,14 @@ namespace PelmeLix
         /// Latched true once an accepted value differs from the one it replaces by at least
         /// DiffShowRed; cleared only on Enter and in Apply.
         /// </summary>
-        private bool needChangeFont = false;
+        private bool needShowRed = false;
         /// <summary>
         /// Keeps enable/disable changes from overwriting the red colour until Apply.
         /// </summary>
         public bool IsRedState = false;
 
         private Color ModifiedForeColor = Color.Red;
-        private Color DiasbledForeColor = Color.FromArgb(120, 120, 120);
+        private Color DisabledForeColor = Color.FromArgb(120, 120, 120);
         private Color ForeColorDefault;
         private IUnitBase BaseControl;
 
@@ -158,7 +158,7 @@ namespace PelmeLix
             set 
             {
                 // Out-of-range values are clamped and always marked red, e.g. with Max 100,
-                // assigning 150 stores 100; PreValue and needChangeFont are not touched in these
+                // assigning 150 stores 100; PreValue and needShowRed are not touched in these
                 // branches.
                 if (value > Max)
                 {
@@ -173,13 +173,13 @@ namespace PelmeLix
                 else
                 {
                     // Example: old 5.00, new 5.02, DiffShowRed 0.01 gives a difference of 0.02 ≥
-                    // 0.01, so needChangeFont latches true.
+                    // 0.01, so needShowRed latches true.
                     PreValue = _valueReal;
                     _valueReal = value;
 
-                    if(!needChangeFont)
+                    if(!needShowRed)
                     {
-                        needChangeFont = Math.Abs(_valueReal  - PreValue) >= DiffShowRed;
+                        needShowRed = Math.Abs(_valueReal  - PreValue) >= DiffShowRed;
                     }
                 }
 
@@ -253,7 +253,7 @@ namespace PelmeLix
             PreValue = _valueReal;
             if (!IsRedState)
             {
-                ForeColor = Enabled ? ForeColorDefault : DiasbledForeColor;
+                ForeColor = Enabled ? ForeColorDefault : DisabledForeColor;
             }
         }
 
@@ -320,13 +320,13 @@ namespace PelmeLix
             }
 
             string str = "";
-            int rnum = ForcedRoundNum;
+            int roundNum = ForcedRoundNum;
 
-            if (UnitComboxTranslation.ValueToText(BoxUnitType, value, CanShowUnitText, ref str,ref rnum))
+            if (UnitComboxTranslation.ValueToText(BoxUnitType, value, CanShowUnitText, ref str,ref roundNum))
             {
                 // RoundNum is set before Text, so RoundNumChanged listeners get the new digit
                 // count before the text change.
-                RoundNum = rnum;
+                RoundNum = roundNum;
                 Text = str;
             }
             else
@@ -362,7 +362,7 @@ namespace PelmeLix
             {
                 if (!IsRedState)
                 {
-                    ForeColor = DiasbledForeColor;
+                    ForeColor = DisabledForeColor;
                 }
             }
         }
@@ -373,17 +373,17 @@ namespace PelmeLix
             // Starts a fresh edit: the baseline becomes the value at focus and the latch is
             // cleared, so only this edit is judged.
             PreValue = _valueReal;
-            needChangeFont = false;
+            needShowRed = false;
         }
 
         public void UnitBase_LostFocus(object sender, EventArgs e)
         {
             // Captured only for the log message recording old and new value.
-            double temp = ValueReal;
+            double oldValue = ValueReal;
 
             UpdateValue(Text);
 
-            if (needChangeFont)
+            if (needShowRed)
             {
                 // If the text parses to the same value, the difference is 0, so nothing is
                 // coloured, flagged or logged.
@@ -394,7 +394,7 @@ namespace PelmeLix
                     RestartCore = true;
                 }
 
-                EMLoggerOp.EMLogger.LogDebugInfo(string.Format("输入控件值从{0}修改为{1}",temp,ValueReal));
+                EMLoggerOp.EMLogger.LogDebugInfo(string.Format("输入控件值从{0}修改为{1}",oldValue,ValueReal));
             }
         }
 
@@ -428,7 +428,7 @@ namespace PelmeLix
             {
                 // Subtracting 65248 maps full-width digits, the full-width full stop and the
                 // full-width minus to ASCII, e.g. '１' (65297) becomes '1' (49).
-                e.KeyChar = (char)((int)e.KeyChar - 65248);
+                e.KeyChar = (char)(e.KeyChar - 65248);
             }
 
             //中文句号转化为英文
@@ -493,7 +493,7 @@ namespace PelmeLix
         {
             // Clearing the latch stops a later focus loss without a new change from turning the
             // box red again.
-            needChangeFont = false;
+            needShowRed = false;
 
             if (Enabled)
             {
@@ -501,7 +501,7 @@ namespace PelmeLix
             }
             else
             {
-                ForeColor = DiasbledForeColor;
+                ForeColor = DisabledForeColor;
             }
 
             IsRedState = false;
@@ -512,32 +512,32 @@ namespace PelmeLix
         /// 搜索指定控件下所有可以转换成自定义控件的控件
         /// </summary>
         /// <param name="control">要搜索的控件</param>
-        /// <param name="contols">refrence 类型，将搜索出来的自定义控件返回</param>
+        /// <param name="controls">refrence 类型，将搜索出来的自定义控件返回</param>
         /// <param name="action">搜索到可以转换成自定义控件的控件后的操作,相当于Linq 的foreach操作集</param>
-        public static void SearchUnitControl(Control control, ref Dictionary<Control, IUnitBase> contols,Action<IUnitBase> action = null)
+        public static void SearchUnitControl(Control control, ref Dictionary<Control, IUnitBase> controls,Action<IUnitBase> action = null)
         {
             if(control is IUnitBase)
             {
                 // The search is depth-first and still descends into matching controls, so nested
                 // IUnitBase controls are collected too.
-                contols.Add(control, (IUnitBase)control);
+                controls.Add(control, (IUnitBase)control);
 
                 action?.Invoke((IUnitBase)control);
             }
             
-            foreach(Control c1 in control.Controls)
+            foreach(Control child in control.Controls)
             {
-                SearchUnitControl(c1,ref contols, action);
+                SearchUnitControl(child,ref controls, action);
             }
         }
 
         public static Dictionary<Control,IUnitBase> GetUnitControl(Control control,Action<IUnitBase> action = null)
         {
-            Dictionary<Control, IUnitBase> contols = new Dictionary<Control, IUnitBase>();
+            Dictionary<Control, IUnitBase> controls = new Dictionary<Control, IUnitBase>();
 
-            SearchUnitControl(control, ref contols,action);
+            SearchUnitControl(control, ref controls,action);
 
-            return contols;
+            return controls;
         }
         /// <summary>
         /// 事件置空
