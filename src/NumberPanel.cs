@@ -54,16 +54,16 @@ namespace PelmeLix
             this.RoundNum = roundnum;
             SetMinValue(minValue);
             SetMaxValue(maxValue);
-            if (!double.TryParse(oldValue, out double tem_value))
+            if (!double.TryParse(oldValue, out double startValue))
             {
-                tem_value = 0;
+                startValue = 0;
             }
             if (isInteger)
             {
-                tem_value = Math.Round(tem_value);
+                startValue = Math.Round(startValue);
             }
             _isInteger = isInteger;
-            lb_Input.Text = tem_value.ToString();
+            lb_Input.Text = startValue.ToString();
             lb_Input.Focus();
         }
         #endregion
@@ -106,14 +106,14 @@ namespace PelmeLix
         /// <summary>
         /// Hides rather than closes, so the shared instance survives for the next caller.
         /// </summary>
-        private void Form2_Deactivate(object sender, EventArgs e)
+        private void NumberPanel_Deactivate(object sender, EventArgs e)
         {
             this.Hide();
         }
 
-        public void SetPoint(bool bVisable)
+        public void SetPoint(bool visible)
         {
-            bt_Point.Text = bVisable ? "." : "";
+            bt_Point.Text = visible ? "." : "";
         }
         private bool firstNumClick = true;
         /// <summary>
@@ -129,7 +129,7 @@ namespace PelmeLix
         {
             StringBuilder sb = new StringBuilder(lb_Input.Text);
             lb_Input.Focus();
-            bool bisRe = false;
+            bool keepFirstNumClick = false;
             switch (value)
             {
                 case "0":
@@ -195,7 +195,7 @@ namespace PelmeLix
                 case "+/-":
                     // Marks this key so the entry stays "first": after "+/-", the next digit still
                     // replaces the text.
-                    bisRe = true;
+                    keepFirstNumClick = true;
                     if (sb[0] == '-')
                     {
                         sb.Remove(0, 1);
@@ -226,15 +226,15 @@ namespace PelmeLix
             }
             lb_Input.Text = sb.ToString();
             // Every key except "+/-" ends the first-entry state, so later digits append.
-            if (!bisRe)
+            if (!keepFirstNumClick)
             {
                 firstNumClick = false;
             }
         }
         private void bt_Num_Click(object sender, EventArgs e)
         {
-            SimpleButton lc = sender as SimpleButton;
-            Input(lc.Text);
+            SimpleButton button = sender as SimpleButton;
+            Input(button.Text);
         }
         private void NumberPanel_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -242,9 +242,9 @@ namespace PelmeLix
             // example, 65296 − 65248 = 48, which is '0'; 65294 maps to '.' and 65293 to '-'.
             if ((e.KeyChar >= 65296 && e.KeyChar <= 65305) || (e.KeyChar == 65294) || (e.KeyChar == 65293))
             {
-                e.KeyChar = (char)((int)e.KeyChar - 65248);
+                e.KeyChar = (char)(e.KeyChar - 65248);
             }
-            if (e.KeyChar == 12290)
+            if (e.KeyChar == '。')
             {
                 e.KeyChar = '.';
             }

@@ -288,7 +288,7 @@ namespace PelmeLix
             this.Name = "NumberPanel";
             this.TopMost = true;
             this.Activated += new System.EventHandler(this.NumberPanel_Activated);
-            this.Deactivate += new System.EventHandler(this.Form2_Deactivate);
+            this.Deactivate += new System.EventHandler(this.NumberPanel_Deactivate);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.NumberPanel_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.panel2)).EndInit();
             this.panel2.ResumeLayout(false);
