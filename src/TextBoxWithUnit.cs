@@ -293,28 +293,28 @@ namespace PelmeLix
 
                 NumberPanel.GlobalNumberPanel.StartPosition = FormStartPosition.Manual; //窗体的位置由Location属性决定
 
-                Point contrpoint = this.PointToScreen(new Point(0, 0));
+                Point controlPoint = this.PointToScreen(new Point(0, 0));
 
                 int maxScreenWidth = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width;
                 int maxScreenHeight = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
                 int screenShowX = 0;
-                if (contrpoint.X + NumberPanel.GlobalNumberPanel.Width < maxScreenWidth)
+                if (controlPoint.X + NumberPanel.GlobalNumberPanel.Width < maxScreenWidth)
                 {
-                    screenShowX = contrpoint.X;
+                    screenShowX = controlPoint.X;
                 }
                 else
                 {
-                    screenShowX = contrpoint.X + Width - NumberPanel.GlobalNumberPanel.Width;
+                    screenShowX = controlPoint.X + Width - NumberPanel.GlobalNumberPanel.Width;
                 }
 
                 int screenShowY = 0;
-                if (contrpoint.Y + Height + NumberPanel.GlobalNumberPanel.Height < maxScreenHeight)
+                if (controlPoint.Y + Height + NumberPanel.GlobalNumberPanel.Height < maxScreenHeight)
                 {
-                    screenShowY = contrpoint.Y + Height;
+                    screenShowY = controlPoint.Y + Height;
                 }
                 else
                 {
-                    screenShowY = contrpoint.Y - NumberPanel.GlobalNumberPanel.Height;
+                    screenShowY = controlPoint.Y - NumberPanel.GlobalNumberPanel.Height;
                 }
 
 

@@ -11,17 +11,17 @@ namespace PelmeLix
         public static double mmToInch(double mm) { return mm / 25.4; }
         public static double mToInch(double m) { return m * 1000 / 25.4; }
 
-        public static double InchTomm(double mm) { return mm * 25.4; }
-        public static double InchTom(double m) { return m * 25.4 / 1000; }
+        public static double InchTomm(double inch) { return inch * 25.4; }
+        public static double InchTom(double inch) { return inch * 25.4 / 1000; }
 
         public static double mPerminTommPers(double mPermin) { return mPermin * 1000 / 60; }
-        public static double mmPersTomPermin(double mPermin) { return mPermin * 60 / 1000; }
+        public static double mmPersTomPermin(double mmPers) { return mmPers * 60 / 1000; }
 
         public static double inchPerminTommPers(double inchPermin) { return InchTomm(inchPermin) / 60; }
         public static double mmPersToinchPermin(double mmPers) { return mmToInch(mmPers) * 60; }
 
-        public static double GTomm(double m) { return m * 10000; }
-        public static double mmToG(double m) { return m / 10000; }
+        public static double GTomm(double g) { return g * 10000; }
+        public static double mmToG(double mm) { return mm / 10000; }
 
         public static double WToPercent(double w)
         {

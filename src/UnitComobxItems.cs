@@ -111,7 +111,7 @@ namespace PelmeLix
                     return Math.Round(value, roundNum).ToString();
                 },
             };
-            UnitComboxItem percenWMItem = new UnitComboxItem
+            UnitComboxItem percentPowerItem = new UnitComboxItem
             {
                 ValueName = "Percent",
                 CNNameFull = "百分比(%)",
@@ -122,7 +122,7 @@ namespace PelmeLix
                 ValueToText = (value, roundNum) => Math.Round(UnitComboxTranslation.WToPercent(value), roundNum).ToString(),
             };
             LaserPowerUnitList.Add(wItem);
-            LaserPowerUnitList.Add(percenWMItem);
+            LaserPowerUnitList.Add(percentPowerItem);
             #endregion
 
             #region 切割速度单位
@@ -269,7 +269,7 @@ namespace PelmeLix
             #endregion
 
             #region 加速度单位
-            UnitComboxItem assXYitem = new UnitComboxItem
+            UnitComboxItem mmAccItem = new UnitComboxItem
             {
                 ValueName = "mm/s^2",
                 CNNameFull = "毫米/秒^2",
@@ -280,7 +280,7 @@ namespace PelmeLix
                 ValueToText = (value, roundNum) => Math.Round(value, roundNum).ToString(),
             };
 
-            UnitComboxItem inchAssItem = new UnitComboxItem
+            UnitComboxItem inchAccItem = new UnitComboxItem
             {
                 ValueName = "Inch/s^2",
                 CNNameFull = "英寸/秒^2",
@@ -304,24 +304,24 @@ namespace PelmeLix
                 ValueToText = (value, roundNum) => Math.Round(UnitComboxTranslation.mmToG(value), roundNum).ToString(),
             };
 
-            AccXYUnitList.Add(assXYitem);
-            AccXYUnitList.Add(inchAssItem);
+            AccXYUnitList.Add(mmAccItem);
+            AccXYUnitList.Add(inchAccItem);
             AccXYUnitList.Add(gItem);
 
-            AccForXUnitList.Add(assXYitem);
-            AccForXUnitList.Add(inchAssItem);
+            AccForXUnitList.Add(mmAccItem);
+            AccForXUnitList.Add(inchAccItem);
             AccForXUnitList.Add(gItem);
 
-            AccForYUnitList.Add(assXYitem);
-            AccForYUnitList.Add(inchAssItem);
+            AccForYUnitList.Add(mmAccItem);
+            AccForYUnitList.Add(inchAccItem);
             AccForYUnitList.Add(gItem);
 
-            AccForZUnitList.Add(assXYitem);
-            AccForZUnitList.Add(inchAssItem);
+            AccForZUnitList.Add(mmAccItem);
+            AccForZUnitList.Add(inchAccItem);
             AccForZUnitList.Add(gItem);
 
-            AccNotStaticlimitUnitList.Add(assXYitem);
-            AccNotStaticlimitUnitList.Add(inchAssItem);
+            AccNotStaticlimitUnitList.Add(mmAccItem);
+            AccNotStaticlimitUnitList.Add(inchAccItem);
             AccNotStaticlimitUnitList.Add(gItem);
             #endregion
 
@@ -337,7 +337,7 @@ namespace PelmeLix
                 ValueToText = (value, roundNum) => Math.Round(value, roundNum).ToString(),
             };
 
-            UnitComboxItem pisItem = new UnitComboxItem
+            UnitComboxItem psiItem = new UnitComboxItem
             {
                 ValueName = "PSI",
                 CNNameFull = "PSI",
@@ -362,7 +362,7 @@ namespace PelmeLix
             };
 
             AirPressureUnitList.Add(barItem);
-            AirPressureUnitList.Add(pisItem);
+            AirPressureUnitList.Add(psiItem);
             AirPressureUnitList.Add(mpaItem);
             #endregion
 
@@ -573,14 +573,14 @@ namespace PelmeLix
                 },
             });
 
-            double limitAnisPosZ =
+            double axisZTravel =
                               EMParameter.ManagerNcAxisConfig.NcAxisConfigPara.axisZ.sAxisPosSoftLimit
                               - EMParameter.ManagerNcAxisConfig.NcAxisConfigPara.axisZ.sAxisNegSoftLimit;
 
             UnitDefaValueDic.Add(UnitType.CutHeightUnit, new UnitComboxDefaultValues
             {
                 Min = 0.02,
-                Max = limitAnisPosZ,
+                Max = axisZTravel,
                 IsStaticLimit = true,
             });
             UnitDefaValueDic.Add(UnitType.DistanceUnit, new UnitComboxDefaultValues
